@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component, kept only so scenes can attach it.
+/// </summary>
+public class StoreKitEventListener : MonoBehaviour
+{
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class patroling : MonoBehaviour {
+
+	// Use this for initialization
+    public float speed;
+    GameObject[] patrolingPoinsts;
+    NavMeshAgent agent;
+    public string PointsTag;
+
+	void Start () {
+        // PointsTag must match at least one object. The int Random.Range excludes its upper bound,
+        // so every index is valid.
+        patrolingPoinsts = GameObject.FindGameObjectsWithTag(PointsTag);
+        Debug.Log("Total Points : " + patrolingPoinsts.Length);
+        foreach (GameObject g in patrolingPoinsts)
+        {
+            Debug.Log("Name : " + g.name);
+        }
+        
+        agent = GetComponent<NavMeshAgent>();
+        agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Within 1 unit, a new random point is picked, possibly the current one.
+        if (agent.remainingDistance < 1)
+        {
+            agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position;
+        }
+	}
+}
