@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class btnClickForPlayGame : MonoBehaviour {
 	private gameManager menu;
-	SoundHandle soundHandlerObj ;
+	SoundHandler soundHandlerObj ;
 	void Start () {
 		menu = GameObject.Find ("gamePlayHandlers").GetComponent<gameManager> ();
 	}
