@@ -37,6 +37,7 @@ namespace UnityEngine
 			pendingLevel = -1; loading = null; quitting = false;
 		}
 
+		public static IEnumerable<GameObject> roots { get { return objects.Where(g => g.live && g.transform.parent == null).ToList(); } }
 		public static void AddScene(string name, Action build) { scenes.Add((name, build)); }
 		public static void Load(string name) { Request(name); Load(); }
 		public static void MakePrefab(GameObject go) { go.prefab = true; }

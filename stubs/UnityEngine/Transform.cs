@@ -1,10 +1,11 @@
 // Stands in for Unity's Transform: a hierarchy whose children keep their offset from the parent.
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public class Transform : Component
+	public class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
@@ -37,6 +38,7 @@ namespace UnityEngine
 		public Transform FindChild(string childName) { return children.FirstOrDefault(c => !c.gameObject.destroyed && c.name == childName); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 		public void Translate(float x, float y, float z) { position = position + rotation * new Vector3(x, y, z); }
+		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 	}
 }
