@@ -14,7 +14,15 @@ public class Hit_Body : AS_BulletHiter {
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
 		Debug.Log ("Its On Hit");
-		RootObject.GetComponent<deathhandling> ().killIt (hit.point);
+		if (bulletCam) {
+			// The bullet camera flies to the hit point and kills the victim on arrival.
+			bulletCamVictim = RootObject;
+			GameObject cam = (GameObject)Instantiate (Resources.Load ("bulletCam"), Camera.main.transform.position, Camera.main.transform.rotation);
+			cam.GetComponent<bulletCamScript> ().target = hit.point;
+			cam.GetComponent<bulletCamScript> ().wasZooming = GameObject.FindGameObjectWithTag (Constants.Player).GetComponent<GunHanddle> ().CurrentGun.Zooming;
+		} else {
+			RootObject.GetComponent<deathhandling> ().killIt (hit.point);
+		}
 		AddAudio (hit.point);
 		base.OnHit (hit, bullet);
 

@@ -15,7 +15,7 @@ public class alertEnemies : MonoBehaviour {
 			if (enemies.Length > 0) {
 				foreach(GameObject enmy in enemies){
 					// Enemies without an alert method are skipped without error.
-					enmy.SendMessage ("alert",SendMessageOptions.DontRequireReceiver);
+					enmy.SendMessage ("Alert",SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}

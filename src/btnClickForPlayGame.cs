@@ -91,7 +91,7 @@ public class btnClickForPlayGame : MonoBehaviour {
 			GameObject.Find("gamePlayHandlers").GetComponent<playerHealth>().resetHealth();
 				menu.gamePlayPanel.SetActive(true);
 				menu.LevelDescriptionPanel.SetActive(false);
-				GameObject.Find("Player").GetComponent<FPSInputController>().enabled = true;
+				GameObject.Find("myPlayer").GetComponent<FPSInputController>().enabled = true;
 				GameObject.Find("radio").GetComponent<AudioSource>().mute = true;
 				menu.gunView.SetActive(true);
 			    break;

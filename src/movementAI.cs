@@ -21,6 +21,7 @@ public class movementAI : MonoBehaviour {
 
 	public void Start () {
         agent = GetComponent<NavMeshAgent>();
+        agent.speed = speedBeforeAlert;
         // Arrival is polled once per second, starting one second after Start.
         InvokeRepeating("distanceCheck", 1.0f, 1.0f);
         if (walkOnStart)
@@ -82,7 +83,9 @@ public class movementAI : MonoBehaviour {
     }
     public virtual void Alert()
     {
-
+        destination = destinationAfterAlrt;
+        agent.destination = destinationAfterAlrt;
+        agent.speed = speedAfterAlert;
     }
     public virtual void assignnextPoint()
     {
@@ -92,7 +95,7 @@ public class movementAI : MonoBehaviour {
    
 	public void setDestinationbeforeAlert(string point)
 	{
-
+		destination = GameObject.Find(point).transform.position;
 	}
     /// <summary>
     /// Fails the mission first, then destroys every Enemy-tagged object.
@@ -108,7 +111,6 @@ public class movementAI : MonoBehaviour {
     }
 	public void setDestinationAfterAlert(string point)
 	{
-
-
+		destinationAfterAlrt = GameObject.Find(point).transform.position;
 	}
 }

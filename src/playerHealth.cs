@@ -15,6 +15,7 @@ public class playerHealth : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		health = 300;
+		so = GetComponent<SoundPlayer> ();
 		// Takes 5 health every 4 seconds, so 300 runs out after about 240 seconds with no hits.
 		InvokeRepeating ("reduceHealth", 4f, 4f);
 	}

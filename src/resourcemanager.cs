@@ -142,6 +142,7 @@ public class resourcemanager : MonoBehaviour {
 		makeTarget(girl);
 		// The destination is given as an object name.
 		girl.GetComponent<reachingToDestination>().destination = "Cube8";
+		setTimer(10);
 		print("Timer set to 10");
 		print("Resources of W6 Loaded");
 	}
