@@ -16,6 +16,7 @@ public class Game
 		Engine.Reset();
 		Scenes.Register();
 		Engine.Load("mainMenu");
+		Wait(frame);
 	}
 
 	public void Do(string command)
