@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds every project and runs the tests.
+# Starts parse-server for the remote-settings tests, then builds every project and runs the tests.
 set -euo pipefail
 cd "$(dirname "$0")"
+bash stubs/parse-server/start.sh
 dotnet test tests

@@ -57,6 +57,9 @@ public class adshandler : MonoBehaviour, StartAppWrapper.AdEventListener {
 		if (!Advertisement.IsReady ()) {
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 		}
+		StartCoroutine (checkSwitch ());
+		AdSettings ();
+		StartAppWrapper.loadAd (this);
 	}
 
 	/// <summary>

@@ -61,7 +61,7 @@ public class gameManager : MonoBehaviour {
 		missionCompletedPanel.SetActive(true);
 		missionFailedCleared ();
 		panelToEnable = missionCompletedPanel;
-		GameObject.Find ("objectiveClearImage").GetComponent<UISprite> ().spriteName = Constants.targetName.Trim ();
+		missionCompletedPanel.transform.FindChild ("objectiveClearImage").GetComponent<UISprite> ().spriteName = Constants.targetName.Trim ();
 	}
 
 	private void missionFailedCleared()

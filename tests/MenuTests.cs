@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -53,9 +54,11 @@ public class MenuTests : GameTest
 	[Fact]
 	public void BackKeyOpensTheExitDialogAndShowsTheLoadedAdInsteadOfQuitting()
 	{
-		Do("wait 0.1", "key escape");
-		Assert.True(Shown("exitDialougePanel") && !Shown("mainMenuPanel"));
 		Assert.True(Logged("StartApp ad shown"));
+		StartApp.StartAppWrapper.loadAd();
+		Do("key escape");
+		Assert.True(Shown("exitDialougePanel") && !Shown("mainMenuPanel"));
+		Assert.Equal(2, Engine.log.Count(l => l == "StartApp ad shown"));
 		Assert.False(Engine.quitting);
 		Do("key escape");
 		Assert.True(Engine.quitting);
