@@ -25,9 +25,9 @@ su postgres -c "psql -p $pgport -qtc \"select 1 from pg_database where datname =
   su postgres -c "createdb -p $pgport -O parse parse"
 
 [ -d node_modules/parse-server ] || npm install --no-audit --no-fund --loglevel=error
-nohup node_modules/.bin/parse-server --appId "$app" --masterKey "$master" --port "$port" --host 127.0.0.1 \
+PARSE_SERVER_LOGS_FOLDER=/tmp/parse-server-logs nohup node_modules/.bin/parse-server --appId "$app" --masterKey "$master" --port "$port" --host 127.0.0.1 \
   --databaseURI "postgres://parse:parse@127.0.0.1:$pgport/parse" --serverURL "http://127.0.0.1:$port/parse" \
-  --logsFolder /tmp/parse-server-logs > /tmp/parse-server.log 2>&1 &
+  > /tmp/parse-server.log 2>&1 &
 for _ in $(seq 1 60); do
   if curl -sf "$health" >/dev/null 2>&1; then echo "parse-server answers on $port"; exit 0; fi
   sleep 1
