@@ -7,7 +7,7 @@ public class AdsTests : GameTest
 	// At a mission's end with the remote ad switch on, the remove-ads offer replaces the result panel.
 	void MissionEndsWithTheOffer()
 	{
-		Until(() => Engine.log.Any(l => l.StartsWith("AdSwitch ")));
+		Until(() => LoggedStart("AdSwitch "));
 		PlayerPrefs.SetInt(Constants.AdSwitch, 1);
 		Play("campaignBtn", 0);
 		Do("key O");

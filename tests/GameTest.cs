@@ -18,7 +18,9 @@ public abstract class GameTest : IDisposable
 	protected static T Get<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 	protected static bool Shown(string name) { return GameObject.Find(name) != null; }
 	protected static string Label(string name) { return Get<UILabel>(name).text; }
-	protected static bool Logged(string line) { lock (Engine.log) return Engine.log.Contains(line); }
+	protected static string[] Log() { lock (Engine.log) return Engine.log.ToArray(); }
+	protected static bool Logged(string line) { return Log().Contains(line); }
+	protected static bool LoggedStart(string start) { return Log().Any(l => l.StartsWith(start)); }
 
 	// Runs frames until done, for what waits on the Parse server.
 	protected void Until(Func<bool> done)
@@ -27,7 +29,7 @@ public abstract class GameTest : IDisposable
 		Assert.True(done());
 	}
 
-	protected static bool ParseAnswered() { lock (Engine.log) return Engine.log.Any(l => l.StartsWith("Home Screen : ")); }
+	protected static bool ParseAnswered() { return LoggedStart("Home Screen : "); }
 
 	// From the main menu into a mode's level with that many levels cleared, at its briefing.
 	protected void Briefing(string modeBtn, int cleared)

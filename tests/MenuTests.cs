@@ -58,7 +58,7 @@ public class MenuTests : GameTest
 		StartApp.StartAppWrapper.loadAd();
 		Do("key escape");
 		Assert.True(Shown("exitDialougePanel") && !Shown("mainMenuPanel"));
-		Assert.Equal(2, Engine.log.Count(l => l == "StartApp ad shown"));
+		Assert.Equal(2, Log().Count(l => l == "StartApp ad shown"));
 		Assert.False(Engine.quitting);
 		Do("key escape");
 		Assert.True(Engine.quitting);

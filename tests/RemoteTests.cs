@@ -41,7 +41,7 @@ public class RemoteTests : GameTest
 		Engine.Reset();
 		Scenes.Register();
 		Engine.Load("mainMenu");
-		Until(() => ParseAnswered() && Engine.log.Any(l => l.StartsWith("AdSwitch ")));
+		Until(() => ParseAnswered() && LoggedStart("AdSwitch "));
 	}
 
 	[Fact]

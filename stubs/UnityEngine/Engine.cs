@@ -232,7 +232,7 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return Engine.up.Contains(key); }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	public class AsyncOperation
 	{
