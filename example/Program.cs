@@ -80,9 +80,7 @@ public class Game
 		if (text) line += " \"" + text.text + "\"";
 		UISprite sprite = t.GetComponent<UISprite>();
 		if (sprite) line += " [sprite " + sprite.spriteName + " fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + "]";
-		UIButton button = t.GetComponent<UIButton>();
-		UIImageButton imageButton = t.GetComponent<UIImageButton>();
-		if ((button && !button.isEnabled) || (imageButton && !imageButton.isEnabled)) line += " (disabled)";
+		if (Engine.Disabled(t.gameObject)) line += " (disabled)";
 		Console.WriteLine(line);
 		foreach (Transform child in t) Look(child, indent + "  ");
 	}

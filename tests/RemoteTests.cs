@@ -38,9 +38,7 @@ public class RemoteTests : GameTest
 
 	void Restart()
 	{
-		Engine.Reset();
-		Scenes.Register();
-		Engine.Load("mainMenu");
+		new Game(false);
 		Until(() => ParseAnswered() && LoggedStart("AdSwitch "));
 	}
 

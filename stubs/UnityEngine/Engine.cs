@@ -44,12 +44,17 @@ namespace UnityEngine
 
 		public static void Press(KeyCode key) { down.Add(key); }
 
-		public static void Click(GameObject go)
+		// A button whose UIButton or UIImageButton is disabled takes no click.
+		public static bool Disabled(GameObject go)
 		{
 			UIButton button = go.GetComponent<UIButton>();
 			UIImageButton imageButton = go.GetComponent<UIImageButton>();
-			if ((button && !button.isEnabled) || (imageButton && !imageButton.isEnabled)) return;
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			return (button && !button.isEnabled) || (imageButton && !imageButton.isEnabled);
+		}
+
+		public static void Click(GameObject go)
+		{
+			if (!Disabled(go)) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		}
 
 		internal static void Report(Exception e)
@@ -87,7 +92,7 @@ namespace UnityEngine
 			foreach (var c in coroutines.ToList())
 			{
 				coroutines.Remove(c);
-				if (c.owner && c.owner.gameObject.activeInHierarchy && Step(c.owner, c.routine)) coroutines.Add(c);
+				if (c.owner && c.owner.gameObject.activeInHierarchy && Step(c.routine)) coroutines.Add(c);
 			}
 			foreach (var d in destroys.ToList())
 				if (d.due <= Time.time) { destroys.Remove(d); DestroyNow(d.target); }
@@ -118,7 +123,7 @@ namespace UnityEngine
 			building = true;
 			try { scenes[index].build(); }
 			finally { building = false; }
-			foreach (GameObject go in objects.ToList()) Enable(go);
+			foreach (GameObject go in roots) Enable(go);
 			if (loading != null) loading.isDone = true;
 			loading = null;
 		}
@@ -168,7 +173,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static bool Step(MonoBehaviour owner, IEnumerator routine)
+		internal static bool Step(IEnumerator routine)
 		{
 			try { return routine.MoveNext(); }
 			catch (Exception e) { Report(e); return false; }

@@ -141,7 +141,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine)
 		{
-			if (Engine.Step(this, routine)) Engine.coroutines.Add((this, routine));
+			if (Engine.Step(routine)) Engine.coroutines.Add((this, routine));
 		}
 	}
 }
