@@ -262,6 +262,7 @@ public static class Scenes
 		Resources.Add("Characters/girlHP", girl);
 		GameObject zombie = Character("FatZombie", true, deathhandling.personGender.male);
 		zombie.AddComponent<movementAI>().decision = movementAI.afterReaching.missionFailed;
+		zombie.GetComponent<deathhandling>().type = deathhandling.personType.target;
 		Resources.Add("Characters/FatZombie", zombie);
 		GameObject marine = Character("lowPolyMarine", true, deathhandling.personGender.male);
 		marine.AddComponent<patroling>();

@@ -113,7 +113,7 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void ZombieReachingItsPointFailsTheMission()
+	public void ZombieReachingItsPointFailsTheMissionAndShootingItWinsIt()
 	{
 		Play("campaignBtn", 6);
 		GameObject zombie = GameObject.Find("FatZombie(Clone)");
@@ -121,6 +121,9 @@ public class GameplayTests : GameTest
 		Assert.Equal(2, zombie.GetComponent<NavMeshAgent>().speed);
 		Do("wait 11");
 		Assert.Equal("You have been too slow", Label("reasonToFail"));
+
+		Do("click retryBtn", "wait 0.1", "click playLevel", "aim FatZombie(Clone)", "click fireBtn", "wait 2.2");
+		Assert.True(Shown("missionCompletedPanel"));
 	}
 
 	[Fact]
