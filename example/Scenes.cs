@@ -133,6 +133,7 @@ public static class Scenes
 		sounds.playerDamage = new AudioClip("playerDamage");
 		handlers.AddComponent<alertEnemies>();
 		handlers.AddComponent<AudioSource>();
+		handlers.AddComponent<soundFixer>();
 
 		GameObject player = Obj("myPlayer");
 		player.tag = "Player";

@@ -133,7 +133,9 @@ public class LevelTests : GameTest
 		Assert.Equal("city", Application.loadedLevelName);
 		Assert.True(Shown("LevelDescriptionPanel"));
 
-		Do("click playLevel", "click pauseBtn", "click menuBtn", "wait 0.1");
+		Do("click playLevel", "aim helicopterGuard(Clone)", "click fireBtn");
+		Assert.True(Logged("Sound maleDeath"));
+		Do("click pauseBtn", "click menuBtn", "wait 0.1");
 		Assert.Equal("mainMenu", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);

@@ -12,6 +12,10 @@ public class MenuTests : GameTest
 		Assert.True(Get<AudioSource>("musicSource").mute);
 		Assert.True(Shown("soundOn") && !Shown("soundOf") && Shown("musicOn"));
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Do("click settingsBack");
+		Play("campaignBtn", 0);
+		Do("aim helicopterGuard(Clone)", "click fireBtn");
+		Assert.True(Logged("Sound maleDeath (muted)"));
 
 		Engine.Load("mainMenu");
 		Do("wait 0.1");
