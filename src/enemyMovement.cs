@@ -13,7 +13,7 @@ public class enemyMovement : MonoBehaviour {
 	
 	void Update () {
         // Within 5 units, a new random enemyPos point is picked, possibly the same one.
-        if(agent.remainingDistance < 5)
+        if(!agent.pathPending && agent.remainingDistance < 5)
         {
             agent.destination = pos[Random.Range(0, pos.Length)].transform.position;
         }

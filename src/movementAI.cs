@@ -37,8 +37,8 @@ public class movementAI : MonoBehaviour {
 
             // Reassigned on every check, so changes to destination take effect within a second.
             agent.destination = destination;
-            // The timeScale test skips arrival handling while time is slowed or paused.
-            if (agent.remainingDistance <= 1f && Time.timeScale == 1)
+            // Arrival waits for the path. The timeScale test skips it while time is slowed or paused.
+            if (!agent.pathPending && agent.remainingDistance <= 1f && Time.timeScale == 1)
             {
                 print(agent.remainingDistance);
                 switch (decision)

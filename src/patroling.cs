@@ -25,7 +25,7 @@ public class patroling : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Within 1 unit, a new random point is picked, possibly the current one.
-        if (agent.remainingDistance < 1)
+        if (!agent.pathPending && agent.remainingDistance < 1)
         {
             agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position;
         }

@@ -119,6 +119,7 @@ public class GameplayTests : GameTest
 		GameObject zombie = GameObject.Find("FatZombie(Clone)");
 		Do("wait 1.1");
 		Assert.Equal(2, zombie.GetComponent<NavMeshAgent>().speed);
+		Assert.False(Shown("missionFailedPanel"));
 		Do("wait 11");
 		Assert.Equal("You have been too slow", Label("reasonToFail"));
 

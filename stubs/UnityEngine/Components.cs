@@ -57,7 +57,7 @@ namespace UnityEngine
 
 	public class NavMeshAgent : Behaviour
 	{
-		Vector3? target;
+		Vector3? target, path;
 		bool stopped;
 		public float speed = 3.5f;
 
@@ -66,13 +66,16 @@ namespace UnityEngine
 			get { return target ?? transform.position; }
 			set { target = value; }
 		}
-		public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
+		public bool pathPending { get { return !Equals(target, path); } }
+		public float remainingDistance { get { return path == null ? 0 : Vector3.Distance(transform.position, path.Value); } }
 		public bool isOnNavMesh { get { return enabled; } }
 		public void Stop() { stopped = true; }
 
 		internal override void Tick()
 		{
-			if (!enabled || stopped || target == null) return;
+			if (!enabled) return;
+			path = target;
+			if (stopped || target == null) return;
 			float left = remainingDistance, step = speed * Time.deltaTime;
 			transform.position = left <= step ? destination : Vector3.Lerp(transform.position, destination, step / left);
 		}
