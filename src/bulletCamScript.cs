@@ -6,7 +6,7 @@ public class bulletCamScript : MonoBehaviour {
     public float maximum = 1.0f;
     Vector3 playerPos;
     public Vector3 target;
-    float startTime, spped,force;
+    float startTime, spped,force,fixedStep;
     public float duration = 1F;
     public MeshRenderer bulletrenderer;
     public Camera camera;
@@ -19,6 +19,7 @@ public class bulletCamScript : MonoBehaviour {
         Hit_Body.bulletCamVictim.GetComponent<NavMeshAgent>().speed = 0;
         Hit_Body.bulletCamVictim.GetComponent<Animator>().speed = 0;
         transform.LookAt(target);
+        fixedStep = Time.fixedDeltaTime;
         Time.fixedDeltaTime = 1f;
         // The first LookAt uses the unshifted point. Update then heads 0.5 further along z.
         target = target + new Vector3(0,0,0.5f);
@@ -45,6 +46,7 @@ public class bulletCamScript : MonoBehaviour {
             // This branch repeats every frame until destruction. killIt ignores calls after the
             // first.
             Time.timeScale = 1f;
+            Time.fixedDeltaTime = fixedStep;
             Hit_Body.bulletCamVictim.GetComponent<deathhandling>().killIt(transform.position);
             // Zoom is called again only when the shot was taken while zooming.
             if (wasZooming)

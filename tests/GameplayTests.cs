@@ -50,6 +50,7 @@ public class GameplayTests : GameTest
 		Assert.True(Shown("missionCompletedPanel"));
 		Assert.Null(GameObject.Find("bulletCam(Clone)"));
 		Assert.False(Player.GetComponent<Gun>().Zooming);
+		Assert.Equal(0.02f, Time.fixedDeltaTime);
 	}
 
 	[Fact]

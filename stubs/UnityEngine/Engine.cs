@@ -33,7 +33,7 @@ namespace UnityEngine
 			lock (log) log.Clear();
 			Resources.registry.Clear(); PlayerPrefs.values.Clear(); Physics.touching.Clear();
 			AdMob.Reset(); Chartboost.Reset(); Vungle.Reset(); StartApp.StartAppWrapper.Reset(); Advertisements.Advertisement.Reset();
-			Time.time = Time.deltaTime = 0; Time.timeScale = 1; AudioListener.volume = 1;
+			Time.time = Time.deltaTime = 0; Time.timeScale = 1; Time.fixedDeltaTime = 0.02f; AudioListener.volume = 1;
 			pendingLevel = -1; loading = null; quitting = false;
 		}
 
