@@ -95,7 +95,7 @@ public class adshandler : MonoBehaviour, StartAppWrapper.AdEventListener {
 	IEnumerator checkSwitch(){
 		var query = ParseObject.GetQuery("AdSwitches").WhereEqualTo("SwitchName","showDialouge");
 		var parallel = query.FindAsync().ContinueWith(t=>{
-			if(t.IsCompleted){
+			if(t.IsCompleted && !t.IsFaulted && !t.IsCanceled){
 				switchResult = t.Result;
 					foreach(var obj in switchResult){
 							AdSwitch = obj.Get<int>("SwitchState");

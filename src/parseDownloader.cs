@@ -48,13 +48,13 @@ public class parseDownloader : MonoBehaviour {
                   }
               });
 
-        // Polls each frame. store runs even after a failed query, writing whatever the fields
-        // hold.
+        // Polls each frame. store runs only after a query that answered, so a failed one keeps
+        // the saved values.
         while (!parallel.IsCompleted)
         {
             yield return null;
         }
-        store();
+        if (results != null) store();
     }
     void store()
     {

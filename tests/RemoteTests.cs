@@ -72,6 +72,22 @@ public class RemoteTests : GameTest
 		Assert.True(Shown("missionCompletedPanel") && !Shown("removeAdspanel"));
 	}
 
+	[Fact]
+	public void AFailedQueryKeepsTheSavedLinks()
+	{
+		string app = Environment.GetEnvironmentVariable("PARSE_APPLICATION_ID");
+		Environment.SetEnvironmentVariable("PARSE_APPLICATION_ID", "unknownApp");
+		try
+		{
+			new Game(false);
+			PlayerPrefs.SetString(Constants.playStoreLinkString, "market://details?id=saved");
+			Until(() => LoggedStart("AdSwitch ") && Log().Count(l => l.StartsWith("System.AggregateException")) == 2);
+		}
+		finally { Environment.SetEnvironmentVariable("PARSE_APPLICATION_ID", app); }
+		Do("wait 0.1", "click moreBtn");
+		Assert.True(Logged("Application.OpenURL market://details?id=saved"));
+	}
+
 	public override void Dispose()
 	{
 		foreach (string className in added.Distinct()) Clear(className);
