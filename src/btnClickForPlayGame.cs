@@ -106,7 +106,6 @@ public class btnClickForPlayGame : MonoBehaviour {
 			menu.removeAdspanel.SetActive(false);
 			break;
 		case "watchVideoToSkip":
-			Advertisement.Show();
 			ShowOptions options = new ShowOptions();
 			// Progress is only recorded when the video plays to the end; skipped or failed videos
 			// change nothing.

@@ -45,5 +45,6 @@ public class AdsTests : GameTest
 		MissionEndsWithTheOffer();
 		Do("click watchVideoToSkip");
 		Assert.Equal(1, PlayerPrefs.GetInt("campaignsCleared"));
+		Assert.Single(Log(), l => l == "Unity Ads video shown");
 	}
 }
