@@ -23,10 +23,11 @@ public class playerHealth : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		healthBar.transform.localScale = new Vector3(health,14,1);
-		// Once health is at or below 0, missionFailed is called again on every frame.
+		// Once health is at or below 0, the mission fails and this script stops updating.
 		if(health < 1)
 		{
 			GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(string.Empty);
+			enabled = false;
 		}
 		if(Input.GetKeyDown( KeyCode.O))
 		{

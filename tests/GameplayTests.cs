@@ -103,6 +103,15 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void HealthRunningOutFailsTheMissionOnce()
+	{
+		Play("campaignBtn", 4);
+		Do("wait 250");
+		Assert.True(Shown("missionFailedPanel"));
+		Assert.Single(Log(), l => l == "AdMob interstitial shown");
+	}
+
+	[Fact]
 	public void TheBombBagReachingTheBombSpotFailsTheMission()
 	{
 		Play("wantedBtn", 1);
