@@ -48,7 +48,7 @@ public class btnClickForPlayGame : MonoBehaviour {
 			Time.timeScale = 1;
 			menu.gamePlayPanel.SetActive(true);
 			menu.pauseMenuPanel.SetActive(false);
-			AudioListener.volume = 1 ;
+			AudioListener.volume = PlayerPrefs.GetInt("sound",1) == 0 ? 0 : 1 ;
 			GameObject.Find("myPlayer").GetComponent<FPSInputController>().enabled = true;
 			menu.gunView.SetActive(true);
 			break;

@@ -14,7 +14,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Do("click settingsBack");
 		Play("campaignBtn", 0);
-		Do("aim helicopterGuard(Clone)", "click fireBtn");
+		Do("click pauseBtn", "click resumeBtn", "aim helicopterGuard(Clone)", "click fireBtn");
 		Assert.True(Logged("Sound maleDeath (muted)"));
 
 		Engine.Load("mainMenu");
