@@ -3,7 +3,7 @@ using System.Collections;
 
 public class loadingScene : MonoBehaviour {
 
-	private string sceneTOLoad ; 
+	private string sceneToLoad ; 
 	public float speed ; 
 	public UISprite loadingbar ;
 	/// <summary>
@@ -43,10 +43,10 @@ public class loadingScene : MonoBehaviour {
 		GoogleAnalytics.instance.LogScreen("Campaigns Cleared : " + PlayerPrefs.GetInt(Constants.campaignsCleared,0).ToString() + ",Wanted Cleared : " + PlayerPrefs.GetInt(Constants.wantedCleared)) ;
 		print("Campaigns Cleared : " + PlayerPrefs.GetInt(Constants.campaignsCleared,0).ToString() + ",Wanted Cleared : " + PlayerPrefs.GetInt(Constants.wantedCleared)) ;
 
-			loadddd();
+			loadSelectedLevel();
 	}
 
-	private void loadddd()
+	private void loadSelectedLevel()
 	{
 		if(PlayerPrefs.GetInt(Constants.playingCampaign ,0) == 1)
 		{
@@ -58,7 +58,7 @@ public class loadingScene : MonoBehaviour {
 				PlayerPrefs.SetInt(Constants.campaignsCleared , 0);
 			}
 			currCamScene = PlayerPrefs.GetInt(Constants.campaignsCleared,0);
-			sceneTOLoad = scenes[currCamScene + 1];
+			sceneToLoad = scenes[currCamScene + 1];
 		}
 		else if(PlayerPrefs.GetInt(Constants.playingWanted ,0) == 1)
 		{
@@ -69,24 +69,22 @@ public class loadingScene : MonoBehaviour {
 				PlayerPrefs.SetInt(Constants.wantedCleared , 0);
 			}
 			currWanScene = PlayerPrefs.GetInt(Constants.wantedCleared,0);
-			sceneTOLoad = wantedScenes[currWanScene+1];
+			sceneToLoad = wantedScenes[currWanScene+1];
 		}
 		
-		// If neither mode flag is set, sceneTOLoad stays null when the load starts.
+		// If neither mode flag is set, sceneToLoad stays null when the load starts.
 		StartCoroutine(LoadLevel());
 	}
 
 
 	private IEnumerator LoadLevel()
 	{
-		AsyncOperation async = Application.LoadLevelAsync (sceneTOLoad);
+		AsyncOperation async = Application.LoadLevelAsync (sceneToLoad);
 		// The bar's fill follows progress from 0 to 1, updated once per frame until the new scene
 		// takes over.
 		while(!async.isDone )
 		{
-			float progress = async.progress * 100f;
-			int x = (int)progress;
-			loadingbar.GetComponent<UISprite>().fillAmount = async.progress;
+			loadingbar.fillAmount = async.progress;
 			yield return 0;
 		}
 	}
