@@ -19,16 +19,15 @@ public class timeHandler : MonoBehaviour {
 	void Update () {
 		// The label's active state doubles as the timer's on flag; enableTimer shows it.
 		if (timelabel.isActiveAndEnabled) {
-			fmaxTime -= (1 * Time.deltaTime);  
+			fmaxTime -= Time.deltaTime;  
 		
 			timelabel.text = ((int)fmaxTime).ToString ();
 		
-			// Holds whole seconds left, not minutes. Truncation makes it 0 for the whole last
-			// second, e.g. at 0.7.
-			int minutes = (int)fmaxTime;
+			// Truncation makes it 0 for the whole last second, e.g. at 0.7.
+			int secondsLeft = (int)fmaxTime;
 		
 			// No failure is raised while timeScale is not 1, for example when paused.
-			if ((minutes == 0) && Time.timeScale == 1) {
+			if ((secondsLeft == 0) && Time.timeScale == 1) {
 				GameObject.Find (Constants.gamePlayHandlers).GetComponent<gameManager>().missionFailed("Time up");
 				print("Hello");
 			}
