@@ -55,11 +55,11 @@ public class playLevelBtn : MonoBehaviour {
                     mgr.loadLevelC7();
                     break;
                 case 7:
-                    mgr.loadLevelc8();
+                    mgr.loadLevelC8();
                     break;
                
                 case 8:
-                    mgr.loadLevelc9();
+                    mgr.loadLevelC9();
                     break;
             }
         }
@@ -113,15 +113,15 @@ public class playLevelBtn : MonoBehaviour {
                     break;
                 case 11:
                     print("Case 11");
-                    mgr.loadLevel12();
+                    mgr.loadLevelw12();
                     break;
                 case 12:
                     print("Case 12");
-                    mgr.loadLevel13();
+                    mgr.loadLevelw13();
                     break;
                 case 13:
                     print("Case 13");
-                    mgr.loadLevel14();
+                    mgr.loadLevelw14();
                     break;
             }
         }

@@ -9,13 +9,13 @@ public class resourcemanager : MonoBehaviour {
 	public GameObject c1Resources,saraFinn, saraFinnEnemy, blackWithBC, terroristWithBag, yellowSuit, prisoner, robber;
 	public GameObject[] trainDoors;
 	public GameObject[] spwningPoints;
-	private GameObject[] sarafinnEnmiesSpawn;
+	private GameObject[] saraFinnEnemiesSpawn;
 	public GameObject[] SpawnPoints;
 
 	void Start(){
 		// Cached once at Start. loadLevelC3 reads indexes 0 to 2, so at least three objects tagged
 		// saraFinEnemiesSpawn must exist.
-		sarafinnEnmiesSpawn = GameObject.FindGameObjectsWithTag("saraFinEnemiesSpawn");
+		saraFinnEnemiesSpawn = GameObject.FindGameObjectsWithTag("saraFinEnemiesSpawn");
 	}
 
 	#region all levels
@@ -29,7 +29,7 @@ public class resourcemanager : MonoBehaviour {
 
 	public void loadLevelC2(){
 
-		GameObject AgentWithBC = (GameObject)Instantiate(Resources.Load("Characters/blackSuitAndBC") as GameObject,trainDoors[1].transform.position,Quaternion.identity);
+		GameObject AgentWithBC = (GameObject)Instantiate(Resources.Load("Characters/blackSuitAndBC"),trainDoors[1].transform.position,Quaternion.identity);
 		// Gives this agent its own copy of the Idle controller so it stands still. Its navigation
 		// is disabled and then removed so that it stays fixed to the train door.
 		AgentWithBC.GetComponent<Animator>().runtimeAnimatorController = Instantiate(Resources.Load("AnimatorController/Idle",typeof(RuntimeAnimatorController))) as RuntimeAnimatorController;
@@ -50,13 +50,13 @@ public class resourcemanager : MonoBehaviour {
 		GameObject saraFin = (GameObject)Instantiate(saraFinn,GameObject.Find("saraFinnSpawn").transform.position,Quaternion.identity);
 
 
-		GameObject saraFinnE = (GameObject)Instantiate(saraFinnEnemy,sarafinnEnmiesSpawn[0].transform.position,Quaternion.identity);
+		GameObject saraFinnE = (GameObject)Instantiate(saraFinnEnemy,saraFinnEnemiesSpawn[0].transform.position,Quaternion.identity);
 		makeTarget(saraFinnE);
 
-		GameObject saraFinnE1 = (GameObject)Instantiate(saraFinnEnemy,sarafinnEnmiesSpawn[1].transform.position,Quaternion.identity);
+		GameObject saraFinnE1 = (GameObject)Instantiate(saraFinnEnemy,saraFinnEnemiesSpawn[1].transform.position,Quaternion.identity);
 		makeTarget(saraFinnE1);
 
-		GameObject saraFinnE2 = (GameObject)Instantiate(saraFinnEnemy,sarafinnEnmiesSpawn[2].transform.position,Quaternion.identity);
+		GameObject saraFinnE2 = (GameObject)Instantiate(saraFinnEnemy,saraFinnEnemiesSpawn[2].transform.position,Quaternion.identity);
 		makeTarget(saraFinnE2);
 		setTimer(40);
 	}
@@ -85,13 +85,13 @@ public class resourcemanager : MonoBehaviour {
 		setTimer(20);
 	}
 
-	public void loadLevelc8(){
+	public void loadLevelC8(){
 		makeZombie("patpoint1");
 		makeZombie("patpoint2");
 		setTimer(20);
 	}
 	
-	public void loadLevelc9(){
+	public void loadLevelC9(){
 		makeZombie("patpoint1");
 		makeZombie("patpoint2");
 		makeZombie("patpoint3");
@@ -176,19 +176,19 @@ public class resourcemanager : MonoBehaviour {
 		setTimer(25);
 	}
 	
-	public void loadLevel12(){	
+	public void loadLevelw12(){	
 		print("Resources of W12 Loaded");
 		makeSoliders(1,5, 2.0f,"pat");
 		setTimer(25);
 	}
 	
-	public void loadLevel13(){	
+	public void loadLevelw13(){	
 		print("Resources of W13 Loaded");
 		makeSoliders(4,5, 2.0f,"pat");
 		setTimer(20);
 	}
 	
-	public void loadLevel14(){	
+	public void loadLevelw14(){	
 		print("Resources of W14 Loaded");
 		makeSoliders(3,5, 2.0f,"pat");
 		setTimer(20);
@@ -205,7 +205,7 @@ public class resourcemanager : MonoBehaviour {
 		for (int i=0; i< no; i++) {
 			GameObject pointSpawner =  GameObject.Find ("prisonerSpawn" + i);
 			Vector3 temp = pointSpawner.transform.position;
-			GameObject prisoner1 = (GameObject)Instantiate (prisoner, new Vector3 (temp.x+Random.Range(10,30), temp.y, temp.z), Quaternion.identity) as GameObject;
+			GameObject prisoner1 = (GameObject)Instantiate (prisoner, new Vector3 (temp.x+Random.Range(10,30), temp.y, temp.z), Quaternion.identity);
 			prisoner1.GetComponent<NavMeshAgent>().speed = Random.Range (3, 8);
 			makeTarget(prisoner1);
 		}
@@ -224,9 +224,9 @@ public class resourcemanager : MonoBehaviour {
 
 	public void EnableTrainsMovement(){
 		// Trains without a trainScript are skipped.
-		GameObject[] trais = GameObject.FindGameObjectsWithTag (Tags.train);
-		if (trais.Length > 0) {
-			foreach (GameObject train in trais) {
+		GameObject[] trains = GameObject.FindGameObjectsWithTag (Tags.train);
+		if (trains.Length > 0) {
+			foreach (GameObject train in trains) {
 				if (train.GetComponent<trainScript>()){
 					train.GetComponent<trainScript>().enabled = true;
 				}
@@ -261,7 +261,7 @@ public class resourcemanager : MonoBehaviour {
 			SpawnPoints = GameObject.FindGameObjectsWithTag(patrolingTag);
 			// A random point is picked for each marine, so marines can share a point. With no
 			// tagged points the index 0 throws.
-			GameObject marine = (GameObject)Instantiate(Resources.Load("Characters/lowPolyMarine")as GameObject,SpawnPoints[Random.Range(0,SpawnPoints.Length)].transform.position,Quaternion.identity);
+			GameObject marine = (GameObject)Instantiate(Resources.Load("Characters/lowPolyMarine"),SpawnPoints[Random.Range(0,SpawnPoints.Length)].transform.position,Quaternion.identity);
 			marine.GetComponent<Animator>().runtimeAnimatorController = Instantiate(Resources.Load("AnimatorController/walk",typeof(RuntimeAnimatorController))) as RuntimeAnimatorController;
 			marine.transform.localScale = new Vector3 (size, size, size);
 			makeTarget(marine);
