@@ -31,12 +31,12 @@ public class adshandler : MonoBehaviour, StartAppWrapper.AdEventListener {
 
 	// Each network shows its ad as soon as it is cached, so a request or cache call leads straight
 	// to display.
-	AdMob.interstitialReceivedAdEvent += admobInterReceiverd;
+	AdMob.interstitialReceivedAdEvent += admobInterReceived;
 	Chartboost.didCacheInterstitialEvent += cbInterReceived;
 	Chartboost.didCacheRewardedVideoEvent += Chartboost_didCacheRewardedVideoEvent;  
 	}
 
-	void admobInterReceiverd(){
+	void admobInterReceived(){
 		AdMob.displayInterstital();
 	}
 
@@ -63,7 +63,7 @@ public class adshandler : MonoBehaviour, StartAppWrapper.AdEventListener {
 	}
 
 	/// <summary>
-	/// location is not used. This only requests an AdMob interstitial, which admobInterReceiverd
+	/// location is not used. This only requests an AdMob interstitial, which admobInterReceived
 	/// shows once it arrives.
 	/// </summary>
 	public void showAds(string location){

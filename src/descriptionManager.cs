@@ -31,14 +31,14 @@ public class descriptionManager : MonoBehaviour {
             descriptionFile = allFiles[0]; // default values
         }
         allDescription = descriptionFile.text;
-        string[] foo = allDescription.Split("\n"[0]);
-        string selectedLevel = foo[PlayerPrefs.GetInt(stringToSearch, 0) + 1];
+        string[] lines = allDescription.Split("\n"[0]);
+        string selectedLevel = lines[PlayerPrefs.GetInt(stringToSearch, 0) + 1];
         // Fields are '#'-separated: index 1 is the briefing text, index 2 the target sprite name.
-        string[] bar = selectedLevel.Split("#"[0]);
+        string[] fields = selectedLevel.Split("#"[0]);
         
         
-        transform.FindChild("descriptionLabel").GetComponent<UILabel>().text = bar[1];
-        string imageName = bar[2];
+        transform.FindChild("descriptionLabel").GetComponent<UILabel>().text = fields[1];
+        string imageName = fields[2];
         transform.FindChild("objectiveImage").GetComponent<UISprite>().spriteName = imageName.Trim();
         // Trim strips spaces or a trailing '\r' left after splitting on '\n'.
         Constants.targetName = imageName.Trim(); // assignment for target image

@@ -9,13 +9,13 @@ public class playerHealth : MonoBehaviour {
 	public GameObject bloodParticle ;
 	public GameObject pointt ;
 	private GameObject	gameFinderObj ;
-	private SoundPlayer so;
+	private SoundPlayer soundPlayer;
 	public AudioClip missileHit;
 	private int health ;
 	// Use this for initialization
 	void Start () {
 		health = 300;
-		so = GetComponent<SoundPlayer> ();
+		soundPlayer = GetComponent<SoundPlayer> ();
 		// Takes 5 health every 4 seconds, so 300 runs out after about 240 seconds with no hits.
 		InvokeRepeating ("reduceHealth", 4f, 4f);
 	}
@@ -40,11 +40,11 @@ public class playerHealth : MonoBehaviour {
 	
 	{
 		
-		GameObject parti = (GameObject)Instantiate (bloodParticle, pointt.transform.position, Quaternion.Euler (0, 0, 0));
+		GameObject particle = (GameObject)Instantiate (bloodParticle, pointt.transform.position, Quaternion.identity);
 		
-		Destroy (parti, 1f);
+		Destroy (particle, 1f);
 		
-		so.PlayerHitSound();
+		soundPlayer.PlayerHitSound();
 		
 		float currhealth = healthBar.GetComponent<UISlider>().sliderValue;
 		
