@@ -6,7 +6,7 @@ public class bulletCamScript : MonoBehaviour {
     public float maximum = 1.0f;
     Vector3 playerPos;
     public Vector3 target;
-    float startTime, spped,force,fixedStep;
+    float startTime, speed,force,fixedStep;
     public float duration = 1F;
     public MeshRenderer bulletrenderer;
     public Camera camera;
@@ -14,7 +14,7 @@ public class bulletCamScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         startTime = Time.time;
-        spped = 0;
+        speed = 0;
         // Freezing the victim's movement and animation keeps it where the bullet was aimed.
         Hit_Body.bulletCamVictim.GetComponent<NavMeshAgent>().speed = 0;
         Hit_Body.bulletCamVictim.GetComponent<Animator>().speed = 0;
@@ -30,8 +30,6 @@ public class bulletCamScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        float t = (Time.time - startTime) / duration;
-        
         // A factor of 2*deltaTime closes a fixed share per frame, so the bullet slows near the
         // end. 0.1 is the arrival threshold.
         if (Vector3.Distance(transform.position, target) > 0.1f)

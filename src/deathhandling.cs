@@ -66,8 +66,7 @@ public class deathhandling : MonoBehaviour {
         switch (type)
         {
             case personType.civilian:
-                string s = "You have killed an Innocent";
-                GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed(s);
+                GameObject.Find("gamePlayHandlers").GetComponent<gameManager>().missionFailed("You have killed an Innocent");
                 break;
             case personType.target:
                 GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");

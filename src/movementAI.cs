@@ -66,7 +66,6 @@ public class movementAI : MonoBehaviour {
                         GetComponent<Animator>().SetBool("fire", true);
                         transform.LookAt(GameObject.Find("myPlayer").transform.position);
                         CancelInvoke("distanceCheck");
-                        Collider[] colliders = Physics.OverlapSphere(transform.position, 10.0f);
                         break;
                     case afterReaching.ZombiAttack:
                         break;

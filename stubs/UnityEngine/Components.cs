@@ -130,11 +130,6 @@ namespace UnityEngine
 			return hit.collider != null;
 		}
 
-		public static Collider[] OverlapSphere(Vector3 position, float radius)
-		{
-			return All().Where(c => Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
-		}
-
 		internal static void Contacts()
 		{
 			List<Collider> all = All().ToList();
