@@ -105,14 +105,14 @@ public class resourcemanager : MonoBehaviour {
 	}
 
 	public void loadLevelw2(){
-		GameObject AgentWithBC = (GameObject)Instantiate(terroristWithBag,GameObject.Find("Cube5").transform.position,Quaternion.identity);
-		makeTarget(AgentWithBC);
+		GameObject terrorist = (GameObject)Instantiate(terroristWithBag,GameObject.Find("Cube5").transform.position,Quaternion.identity);
+		makeTarget(terrorist);
 		print("Resources of W2 Loaded");
 	}
 
 	public void loadLevelw3(){
-		GameObject AgentWithBC = (GameObject)Instantiate(yellowSuit,new Vector3(92,-24,-63),Quaternion.identity);
-		makeTarget(AgentWithBC);
+		GameObject agentInYellowSuit = (GameObject)Instantiate(yellowSuit,new Vector3(92,-24,-63),Quaternion.identity);
+		makeTarget(agentInYellowSuit);
 		print("Resources of W3 Loaded");
 	}
 
