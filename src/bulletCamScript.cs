@@ -6,14 +6,13 @@ public class bulletCamScript : MonoBehaviour {
     public float maximum = 1.0f;
     Vector3 playerPos;
     public Vector3 target;
-    float startTime, speed,force,fixedStep;
+    float speed,force,fixedStep;
     public float duration = 1F;
     public MeshRenderer bulletrenderer;
     public Camera camera;
 
 	// Use this for initialization
 	void Start () {
-        startTime = Time.time;
         speed = 0;
         // Freezing the victim's movement and animation keeps it where the bullet was aimed.
         Hit_Body.bulletCamVictim.GetComponent<NavMeshAgent>().speed = 0;
