@@ -1,13 +1,20 @@
 #!/usr/bin/env bash
-# Starts PostgreSQL and parse-server on 127.0.0.1 for the game's remote settings, and waits until it answers.
+# Starts PostgreSQL and parse-server on 127.0.0.1 for the game's remote settings, waits until it answers,
+# and creates the game's classes, empty, so that its queries find no rows rather than a missing class.
 set -euo pipefail
 cd "$(dirname "$0")"
 port=${PARSE_PORT:-1337}
 app=${PARSE_APPLICATION_ID:-sniperGame}
 master=${PARSE_MASTER_KEY:-localMasterKey}
 health="http://127.0.0.1:$port/parse/health"
+create_classes() {
+  for class in config AdSwitches; do
+    curl -s -o /dev/null -X POST -H "X-Parse-Application-Id: $app" -H "X-Parse-Master-Key: $master" \
+      "http://127.0.0.1:$port/parse/schemas/$class"
+  done
+}
 
-if curl -sf "$health" >/dev/null 2>&1; then echo "parse-server already answers on $port"; exit 0; fi
+if curl -sf "$health" >/dev/null 2>&1; then create_classes; echo "parse-server already answers on $port"; exit 0; fi
 
 if ! command -v pg_lsclusters >/dev/null 2>&1; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq postgresql >/dev/null
@@ -29,7 +36,7 @@ PARSE_SERVER_LOGS_FOLDER=/tmp/parse-server-logs nohup node_modules/.bin/parse-se
   --databaseURI "postgres://parse:parse@127.0.0.1:$pgport/parse" --serverURL "http://127.0.0.1:$port/parse" \
   > /tmp/parse-server.log 2>&1 &
 for _ in $(seq 1 60); do
-  if curl -sf "$health" >/dev/null 2>&1; then echo "parse-server answers on $port"; exit 0; fi
+  if curl -sf "$health" >/dev/null 2>&1; then create_classes; echo "parse-server answers on $port"; exit 0; fi
   sleep 1
 done
 echo "parse-server did not start; see /tmp/parse-server.log" >&2
