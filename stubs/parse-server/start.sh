@@ -6,11 +6,12 @@ cd "$(dirname "$0")"
 port=${PARSE_PORT:-1337}
 app=${PARSE_APPLICATION_ID:-sniperGame}
 master=${PARSE_MASTER_KEY:-localMasterKey}
-health="http://127.0.0.1:$port/parse/health"
+server="http://127.0.0.1:$port/parse"
+health="$server/health"
 create_classes() {
   for class in config AdSwitches; do
     curl -s -o /dev/null -X POST -H "X-Parse-Application-Id: $app" -H "X-Parse-Master-Key: $master" \
-      "http://127.0.0.1:$port/parse/schemas/$class"
+      "$server/schemas/$class"
   done
 }
 
@@ -33,7 +34,7 @@ su postgres -c "psql -p $pgport -qtc \"select 1 from pg_database where datname =
 
 [ -d node_modules/parse-server ] || npm install --no-audit --no-fund --loglevel=error
 PARSE_SERVER_LOGS_FOLDER=/tmp/parse-server-logs nohup node_modules/.bin/parse-server --appId "$app" --masterKey "$master" --port "$port" --host 127.0.0.1 \
-  --databaseURI "postgres://parse:parse@127.0.0.1:$pgport/parse" --serverURL "http://127.0.0.1:$port/parse" \
+  --databaseURI "postgres://parse:parse@127.0.0.1:$pgport/parse" --serverURL "$server" \
   > /tmp/parse-server.log 2>&1 &
 for _ in $(seq 1 60); do
   if curl -sf "$health" >/dev/null 2>&1; then create_classes; echo "parse-server answers on $port"; exit 0; fi
